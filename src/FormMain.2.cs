@@ -14,7 +14,6 @@ using System.IO;
 using MySql.Data;
 using MySql.Data.MySqlClient;
 using System.Media;
-using pRoMiSeFrontConfig.Common;
 using System.Management;
 
 namespace pRoMiSeFrontConfig
@@ -234,7 +233,7 @@ namespace pRoMiSeFrontConfig
             cbxComputerName.DataSource = dt2;
             cbxComputerName.DisplayMember = "ComputerName";
             cbxComputerName.ValueMember = "ComputerID";
-            cbxComputerName.SelectedValue = txtComputerID.Text;
+            cbxComputerName.SelectedValue = ParseIdValue(txtComputerID.Text);
 
             // GET REGION LIST
             szSQL = "SELECT * FROM ProductRegion WHERE RegionID > 1";
@@ -242,7 +241,7 @@ namespace pRoMiSeFrontConfig
             cbxRegionName.DataSource = dt3;
             cbxRegionName.DisplayMember = "RegionName";
             cbxRegionName.ValueMember = "RegionID";
-            cbxRegionName.SelectedValue = txtRegionID.Text;
+            cbxRegionName.SelectedValue = ParseIdValue(txtRegionID.Text);
 
             // GET REGION HQ INFO
             szSQL = "SELECT * FROM ProductRegion WHERE RegionID=1";
@@ -257,7 +256,7 @@ namespace pRoMiSeFrontConfig
             LoadPayTypeEDCInfo();
 
             // SET SHOP TYPE
-            cbxShopName.SelectedValue = txtShopID.Text;
+            cbxShopName.SelectedValue = ParseIdValue(txtShopID.Text);
             szSQL = "SELECT ConnectionType FROM ProductRegion WHERE RegionID=" + ParseIdValue(txtRegionID.Text);
             DataTable dt5 = dbFunc.List(szSQL, conn);
             // If no region row exists, the type is treated as 99, which is stand alone. This means

@@ -1,14 +1,8 @@
 namespace pRoMiSeFrontConfig
 {
     using AMS.Profile;
-    using ECRPrinterLib;
     using ExtendedDotNET.Controls;
     using FrontHardwareLib;
-    using FrontHardwareLib.FrontDispCustomer2;
-    using FrontHardwareLib.FrontDispCustomer3;
-    using FrontHardwareLib.SecondScreenAds;
-    using FrontHardwareLib.WebServiceMyPms;
-    using FrontHardwareLib.WebServiceMyPms.cls;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -28,9 +22,11 @@ namespace pRoMiSeFrontConfig
 
     public partial class FormMain : Form
     {
+        private Profile xProfile = new Profile();
+
         private void btnDataTypeDetail_Click(object sender, EventArgs e)
         {
-            FormDataTypeDetail detail = new FormDataTypeDetail(this.conn, this.dbFunc, this.edtExportDataType.Text.Trim());
+            FormDataTypeDetail detail = new FormDataTypeDetail(conn, dbFunc, this.edtExportDataType.Text.Trim());
             if (detail.ShowDialog(this) == DialogResult.OK)
             {
                 this.edtExportDataType.Text = detail.szOutExportDataType;
@@ -440,7 +436,7 @@ namespace pRoMiSeFrontConfig
         private void btnDefaultKitchenFont_Click(object sender, EventArgs e)
         {
             string str = "Browallia New, 15.75pt, 0";
-            this.edtKitchenHeaderFont.Text = this.edtKitchenTransFont.Text = this.edtKitchenDetailFront.Text = this.edtKitchenCommentFont.Text = this.edtKitchenComponentFont.Text = str;
+            this.edtKitchenHeaderFont.Text = this.edtKitchenTransFont.Text = this.edtKitchenDetailFront.Text = this.edtKitchenCommentFont.Text = this.edtKitchenComponentFont.Text = this.edtKitchenPriceSumFont.Text = this.edtKitchenCustomerSumFont.Text = str;
         }
 
         /// <summary>
@@ -463,10 +459,10 @@ namespace pRoMiSeFrontConfig
                 string szIPServer = MySql.Data.MySqlClient.MySqlHelper.EscapeString(this.edtHQIPServer.Text);
                 szSQL = "UPDATE ProductRegion SET IP_Connection='{0}' WHERE RegionID=1";
                 szSQL = string.Format(szSQL, szIPServer);
-                this.dbFunc.sqlExecute(szSQL, this.conn);
+                dbFunc.sqlExecute(szSQL, conn);
                 szSQL = "UPDATE ProductLevel SET IPAddress='{0}' WHERE ProductLevelID=1";
                 szSQL = string.Format(szSQL, szIPServer);
-                this.dbFunc.sqlExecute(szSQL, this.conn);
+                dbFunc.sqlExecute(szSQL, conn);
                 FormMsgDlg dlg = new FormMsgDlg("Save complete.", "Save HQ IP Server Complete", eIcon.OK);
                 dlg.ShowDialog(this);
             }
