@@ -31,13 +31,13 @@ namespace AMS.Profile
             XmlElement root = doc.DocumentElement;
             if (root == null)
                 root = (XmlElement)doc.AppendChild(doc.CreateElement("profile"));
-            XmlElement sectionNode = (XmlElement)root.SelectSingleNode("section[@name=" + Quote(section) + "]");
+            XmlElement sectionNode = (XmlElement)root.SelectSingleNode("section[@name='" + section + "']");
             if (sectionNode == null)
             {
                 sectionNode = (XmlElement)root.AppendChild(doc.CreateElement("section"));
                 sectionNode.SetAttribute("name", section);
             }
-            XmlElement entryNode = (XmlElement)sectionNode.SelectSingleNode("entry[@name=" + Quote(entry) + "]");
+            XmlElement entryNode = (XmlElement)sectionNode.SelectSingleNode("entry[@name='" + entry + "']");
             if (entryNode == null)
             {
                 entryNode = (XmlElement)sectionNode.AppendChild(doc.CreateElement("entry"));
@@ -59,12 +59,7 @@ namespace AMS.Profile
 
         private static string Path(string section, string entry)
         {
-            return "/profile/section[@name=" + Quote(section) + "]/entry[@name=" + Quote(entry) + "]";
-        }
-
-        private static string Quote(string text)
-        {
-            return "'" + text + "'";
+            return "/profile/section[@name='" + section + "']/entry[@name='" + entry + "']";
         }
     }
 }
