@@ -114,11 +114,14 @@ namespace pRoMiSeFrontConfig
             numMarginTop.Value = xProfile.GetValue(szPrinterSetting, "ReceiptMarginTop", 0);
             edtReceiptLogoFileName.Text = xProfile.GetValue(szPrinterSetting, "ReceiptLogoPath", "");
             // The logo is loaded only when the file exists, so a stale path leaves the preview
-            // empty instead of throwing.
+            // empty instead of throwing. As in the browse handler, the file is not kept open and
+            // the image it replaces is disposed.
+            Image imgOld = picReceiptLogoImg.Image;
             if (File.Exists(edtReceiptLogoFileName.Text))
-                picReceiptLogoImg.Image = Image.FromFile(edtReceiptLogoFileName.Text);
+                picReceiptLogoImg.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(edtReceiptLogoFileName.Text)));
             else
                 picReceiptLogoImg.Image = null;
+            if (imgOld != null) imgOld.Dispose();
             if (cbxPrinterType.SelectedIndex == 0)
             {
                 panelPrinter.Visible = true;
@@ -368,7 +371,8 @@ namespace pRoMiSeFrontConfig
             }
         }
         /// <summary>
-        /// On a MySqlException this shows the message, clears conn and dbFunc, and returns false.
+        /// On a MySqlException this shows the message, clears conn and dbFunc, disables the
+        /// controls that need them, and returns false.
         /// Callers must stop when it returns false. Save checks conn for null before writing to the
         /// database.
         /// </summary>
@@ -388,6 +392,12 @@ namespace pRoMiSeFrontConfig
                 dlg.ShowDialog(this);
                 conn = null;
                 dbFunc = null;
+                // The lists and buttons that need the connection are disabled again, as before
+                // the first connect, so none of their handlers runs without it.
+                ((Control)cbxShopName).Enabled = ((Control)cbxComputerName).Enabled =
+                    ((Control)cbxRegionName).Enabled = grpShopType.Enabled = false;
+                edtHQIPServer.ReadOnly = true;
+                btnSaveRegionHQ.Enabled = btnDataTypeDetail.Enabled = false;
                 Cursor.Current = Cursors.Default;
                 edtDatabase.Focus();
                 return false;
@@ -448,7 +458,7 @@ namespace pRoMiSeFrontConfig
             if (dlg.ShowDialog(this) == DialogResult.OK)
                 edtFrontSysFolder.Text = dlg.SelectedPath + @"\";
 
-            edtFrontSysFolder.Text = edtFrontSysFolder.Text.Replace(@"\\", @"\");
+            edtFrontSysFolder.Text = (edtFrontSysFolder.Text.StartsWith(@"\\") ? @"\" : "") + edtFrontSysFolder.Text.Replace(@"\\", @"\");
         }
         private void btnClearWebUrl_Click(object sender, EventArgs e)
         {
@@ -539,7 +549,7 @@ namespace pRoMiSeFrontConfig
             if (dlg.ShowDialog(this) == DialogResult.OK)
                 edtExchangeDataFolder.Text = dlg.SelectedPath + @"\";
 
-            edtExchangeDataFolder.Text = edtExchangeDataFolder.Text.Replace(@"\\", @"\");
+            edtExchangeDataFolder.Text = (edtExchangeDataFolder.Text.StartsWith(@"\\") ? @"\" : "") + edtExchangeDataFolder.Text.Replace(@"\\", @"\");
         }
         private void btnBrowseBackupDbFolder_Click(object sender, EventArgs e)
         {
@@ -549,7 +559,7 @@ namespace pRoMiSeFrontConfig
             if (dlg.ShowDialog(this) == DialogResult.OK)
                 edtBackupDatabaseFolder.Text = dlg.SelectedPath + @"\";
 
-            edtBackupDatabaseFolder.Text = edtBackupDatabaseFolder.Text.Replace(@"\\", @"\");
+            edtBackupDatabaseFolder.Text = (edtBackupDatabaseFolder.Text.StartsWith(@"\\") ? @"\" : "") + edtBackupDatabaseFolder.Text.Replace(@"\\", @"\");
         }
         private void btnBrowseBackupDbFolder2_Click(object sender, EventArgs e)
         {
@@ -559,7 +569,7 @@ namespace pRoMiSeFrontConfig
             if (dlg.ShowDialog(this) == DialogResult.OK)
                 edtBackupDatabaseFolder2.Text = dlg.SelectedPath + @"\";
 
-            edtBackupDatabaseFolder2.Text = edtBackupDatabaseFolder2.Text.Replace(@"\\", @"\");
+            edtBackupDatabaseFolder2.Text = (edtBackupDatabaseFolder2.Text.StartsWith(@"\\") ? @"\" : "") + edtBackupDatabaseFolder2.Text.Replace(@"\\", @"\");
         }
     }
 }

@@ -346,14 +346,18 @@ namespace pRoMiSeFrontConfig
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 this.edtReceiptLogoFileName.Text = dialog.FileName;
-                // Image.FromFile keeps the file open while the image is shown in the picture box.
-                picReceiptLogoImg.Image = Image.FromFile(edtReceiptLogoFileName.Text);
+                // The image is made from a copy of the file's bytes, so the file is not kept open,
+                // and the image it replaces is disposed.
+                Image imgOld = picReceiptLogoImg.Image;
+                picReceiptLogoImg.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(edtReceiptLogoFileName.Text)));
+                if (imgOld != null) imgOld.Dispose();
             }
         }
 
         private void btnClearReceiptLogoFile_Click(object sender, EventArgs e)
         {
             this.edtReceiptLogoFileName.Text = "";
+            if (picReceiptLogoImg.Image != null) picReceiptLogoImg.Image.Dispose();
             picReceiptLogoImg.Image = null;
         }
 
@@ -648,6 +652,7 @@ namespace pRoMiSeFrontConfig
                     IntPtr ptr3 = LibCashDrawer.GetProcAddress(hModule, "C615CD_Release");
                     C615CD_Release_CallBack _back3 = (C615CD_Release_CallBack)Marshal.GetDelegateForFunctionPointer(ptr3, typeof(C615CD_Release_CallBack));
                     _back3();
+                    LibCashDrawer.FreeLibrary(hModule);
                 }
             }
         }

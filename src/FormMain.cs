@@ -466,15 +466,20 @@ namespace pRoMiSeFrontConfig
             // Every Win32_Printer instance is returned, including local and connected network
             // printers.
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
+            ManagementObjectCollection printers = searcher.Get();
 
             string szName = "";
-            foreach (ManagementObject service in searcher.Get())
+            foreach (ManagementObject service in printers)
             {
                 // Only the printer name is kept. It is the text shown in the combo box and stored
                 // as the chosen printer.
                 szName = service["Name"].ToString();
                 cbxPrinterName.Items.Add(szName);
+                service.Dispose();
             }
+            // The WMI objects are released as soon as the list is filled.
+            printers.Dispose();
+            searcher.Dispose();
 
             // Puts back the normal cursor once the list is filled.
             Cursor.Current = Cursors.Default;

@@ -1,6 +1,6 @@
 // Stand-in for the hardware library's OPOS devices (HardwareOPOS prints each call), for the
-// Windows loader calls of kernel32 (LibCashDrawer, on dlopen/dlsym, because Mono maps kernel32 to
-// itself and has no LoadLibrary) and for the G615 cash drawer library's delegate types.
+// Windows loader calls of kernel32 (LibCashDrawer, on dlopen/dlsym/dlclose, because Mono maps
+// kernel32 to itself and has no LoadLibrary) and for the G615 cash drawer library's delegate types.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,6 +57,9 @@ namespace FrontHardwareLib
         [DllImport("libdl.so.2")]
         private static extern IntPtr dlsym(IntPtr library, string name);
 
+        [DllImport("libdl.so.2")]
+        private static extern int dlclose(IntPtr library);
+
         // Like Windows, a bare file name is looked for in the program's folder.
         public static int LoadLibrary(string fileName)
         {
@@ -65,8 +68,22 @@ namespace FrontHardwareLib
             {
                 return 0;
             }
-            libraries.Add(library);
-            return libraries.Count;
+            // A slot that FreeLibrary emptied is used again.
+            int index = libraries.IndexOf(IntPtr.Zero);
+            if (index < 0)
+            {
+                libraries.Add(library);
+                return libraries.Count;
+            }
+            libraries[index] = library;
+            return index + 1;
+        }
+
+        public static bool FreeLibrary(int hModule)
+        {
+            IntPtr library = libraries[hModule - 1];
+            libraries[hModule - 1] = IntPtr.Zero;
+            return dlclose(library) == 0;
         }
 
         public static IntPtr GetProcAddress(int hModule, string procName)

@@ -17,7 +17,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : ComponentModel.Component
     {
         private string query;
 
@@ -26,16 +26,26 @@ namespace System.Management
             this.query = query;
         }
 
-        public IEnumerable<ManagementObject> Get()
+        public ManagementObjectCollection Get()
         {
             if (!query.EndsWith("Win32_Printer", StringComparison.OrdinalIgnoreCase))
                 throw new NotSupportedException(query);
+            ManagementObjectCollection objects = new ManagementObjectCollection();
             foreach (string name in PrinterSettings.InstalledPrinters)
-                yield return new ManagementObject(name);
+                objects.Add(new ManagementObject(name));
+            return objects;
         }
     }
 
-    public class ManagementObject
+    // Holds no WMI enumerator here, so Dispose has nothing to release.
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObject : ComponentModel.Component
     {
         private string name;
 

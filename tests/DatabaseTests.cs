@@ -146,6 +146,12 @@ namespace Tests
             Assert.False(form.Get<Button>("btnDataTypeDetail").Enabled);
             Assert.Null(FormMain.conn);
             form.Dispose();
+            using (form = Connected())
+            {
+                form.Get<TextBox>("edtDatabase").Text = "frontconfig_nosuchdb";
+                Ui.Modal(() => form.ClickOn("btnConnectDb"));
+                Assert.False(form.Get<ComboBox>("cbxShopName").Enabled || form.Get<ComboBox>("cbxRegionName").Enabled || form.Get<Button>("btnSaveRegionHQ").Enabled);
+            }
         }
 
         [Fact]

@@ -95,7 +95,6 @@ namespace Tests
         {
             using (FormMain form = Ui.Start())
             {
-                // Missing first: once loaded, the library stays loaded in this process.
                 ComboBox type = form.Get<ComboBox>("cbxDrawerPortType");
                 type.SelectedIndex = 6;
                 string library = Path.Combine(Ui.Dir, "G615-CD-Interface.dll");

@@ -91,6 +91,12 @@ namespace Tests
                 form.Get<TextBox>("edtFrontSysFolder").Text = folder;
                 Ui.Modal(() => form.ClickOn("btnBrowseFrontSysFolder"), dlg => Ui.Press(dlg, "OK"));
                 Assert.Equal(folder + "\\", form.Text("edtFrontSysFolder"));
+                // A share keeps its leading double backslash.
+                form.Get<TextBox>("edtExchangeDataFolder").Text = form.Get<TextBox>("edtFrontSysFolder").Text = @"\\server\share\";
+                Ui.Modal(() => form.ClickOn("btnBrowseFrontSysFolder"));
+                Ui.Modal(() => form.ClickOn("btnExchangeDataBrowseFolder"));
+                Assert.Equal(@"\\server\share\", form.Text("edtFrontSysFolder"));
+                Assert.Equal(@"\\server\share\", form.Text("edtExchangeDataFolder"));
             }
         }
 
