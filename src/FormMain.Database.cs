@@ -220,8 +220,8 @@ namespace pRoMiSeFrontConfig
             // computer and region IDs loaded from the profile. It must be set before any binding
             // and cleared only after the last one.
             bFirst = true;
-            ((Control)cbxShopName).Enabled = ((Control)cbxComputerName).Enabled =
-                ((Control)cbxRegionName).Enabled = grpShopType.Enabled = true;
+            cbxShopName.Enabled = cbxComputerName.Enabled =
+                cbxRegionName.Enabled = grpShopType.Enabled = true;
 
             string szSQL = "SELECT * FROM ProductLevel WHERE IsShop=1 AND Deleted=0 AND MasterShop=0";
             DataTable dt1 = dbFunc.List(szSQL, conn);
@@ -394,8 +394,8 @@ namespace pRoMiSeFrontConfig
                 dbFunc = null;
                 // The lists and buttons that need the connection are disabled again, as before
                 // the first connect, so none of their handlers runs without it.
-                ((Control)cbxShopName).Enabled = ((Control)cbxComputerName).Enabled =
-                    ((Control)cbxRegionName).Enabled = grpShopType.Enabled = false;
+                cbxShopName.Enabled = cbxComputerName.Enabled =
+                    cbxRegionName.Enabled = grpShopType.Enabled = false;
                 edtHQIPServer.ReadOnly = true;
                 btnSaveRegionHQ.Enabled = btnDataTypeDetail.Enabled = false;
                 Cursor.Current = Cursors.Default;

@@ -37,12 +37,12 @@ namespace pRoMiSeFrontConfig
         {
             // Combo box indexes are stored 1-based, so SelectedIndex 0 is saved as 1. Readers of
             // these keys must subtract one.
-            this.xProfile.SetValue(this.szDisplayPortSetting, "DrawerSerialPortType", (int)(this.cbxDrawerPortType.SelectedIndex + 1));
+            this.xProfile.SetValue(this.szDisplayPortSetting, "DrawerSerialPortType", this.cbxDrawerPortType.SelectedIndex + 1);
             this.xProfile.SetValue(this.szDisplayPortSetting, "DrawerPort", this.numDrawerPort.Value);
             // int.Parse throws if the baud rate combo text is not numeric, and any settings not
             // yet written are then skipped.
             this.xProfile.SetValue(this.szDisplayPortSetting, "DrawerBaudRate", int.Parse(this.cbxDrawerBaudRate.Text));
-            this.xProfile.SetValue(this.szDisplayPortSetting, "SerialPortType", (int)(this.cbxPoleDisplayType.SelectedIndex + 1));
+            this.xProfile.SetValue(this.szDisplayPortSetting, "SerialPortType", this.cbxPoleDisplayType.SelectedIndex + 1);
             this.xProfile.SetValue(this.szDisplayPortSetting, "PoleDisplayPort", this.numPoleDisplayPort.Value);
             this.xProfile.SetValue(this.szDisplayPortSetting, "PoleDisplayNoLine", this.numPoleDisplayLine.Value);
             this.xProfile.SetValue(this.szDisplayPortSetting, "PoleDisplayDefaultDisplayText", this.edtPoleDefaultText.Text.Trim());
@@ -286,7 +286,7 @@ namespace pRoMiSeFrontConfig
 
         private void btnSaveReceiptPrinter_Click(object sender, EventArgs e)
         {
-            this.xProfile.SetValue(this.szPrinterSetting, "ReceiptPrinterType", (int)(this.cbxPrinterType.SelectedIndex + 1));
+            this.xProfile.SetValue(this.szPrinterSetting, "ReceiptPrinterType", this.cbxPrinterType.SelectedIndex + 1);
             // Index 0 takes the name from the installed-printer list. Any other type takes a typed
             // device name from the OPOS panel. Both are saved under the same key.
             this.xProfile.SetValue(this.szPrinterSetting, "ReceiptPrinterName", (this.cbxPrinterType.SelectedIndex == 0) ? this.cbxPrinterName.Text : this.edtOPOS_PrinterName.Text.Trim());
