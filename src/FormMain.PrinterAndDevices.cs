@@ -219,8 +219,7 @@ namespace pRoMiSeFrontConfig
         /// </summary>
         private Font GetFontSettingInfo(string szFontSetting)
         {
-            char[] separator = new char[] { ',' };
-            string[] strArray = szFontSetting.Split(separator);
+            string[] strArray = szFontSetting.Split(',');
             string familyName = "BrowalliaUPC";
             float emSize = 16f;
             FontStyle style = FontStyle.Regular;
@@ -265,22 +264,19 @@ namespace pRoMiSeFrontConfig
                 {
                     style = FontStyle.Regular;
                 }
-                Font font = new Font(familyName, emSize, style);
-                return font;
+                return new Font(familyName, emSize, style);
             }
             catch (Exception)
             {
                 // Returns a font from whatever values were assigned before the failure. If the
                 // split gave only one part, the family name is kept and the size stays 16.
-                Font font2 = new Font(familyName, emSize, style);
-                return font2;
+                return new Font(familyName, emSize, style);
             }
         }
 
         private void btnDefaultReceiptFont_Click(object sender, EventArgs e)
         {
-            string str = "Browallia New, 15.75pt, 0";
-            this.edtPrintFirstLineHeaderFont.Text = this.edtPrintOtherLineHeaderFont.Text = this.edtPrintHeaderDetailFont.Text = this.edtPrintTableNoFont.Text = this.edtPrintProductPaymentFont.Text = this.edtPrintTotalPriceFont.Text = this.edtPrintFooterFont.Text = this.edtPrintCashChangeFont.Text = str;
+            this.edtPrintFirstLineHeaderFont.Text = this.edtPrintOtherLineHeaderFont.Text = this.edtPrintHeaderDetailFont.Text = this.edtPrintTableNoFont.Text = this.edtPrintProductPaymentFont.Text = this.edtPrintTotalPriceFont.Text = this.edtPrintFooterFont.Text = this.edtPrintCashChangeFont.Text = "Browallia New, 15.75pt, 0";
             this.txtReceiptLineRatio.Text = "0.75";
         }
 
@@ -312,9 +308,8 @@ namespace pRoMiSeFrontConfig
 
             // The line ratio falls back to 0.75, the same value the default button sets, when the
             // text does not parse as a float.
-            string text = this.txtReceiptLineRatio.Text;
             float value;
-            if (!float.TryParse(text, out value))
+            if (!float.TryParse(this.txtReceiptLineRatio.Text, out value))
             {
                 value = 0.75f;
             }
@@ -439,8 +434,7 @@ namespace pRoMiSeFrontConfig
 
         private void btnDefaultKitchenFont_Click(object sender, EventArgs e)
         {
-            string str = "Browallia New, 15.75pt, 0";
-            this.edtKitchenHeaderFont.Text = this.edtKitchenTransFont.Text = this.edtKitchenDetailFront.Text = this.edtKitchenCommentFont.Text = this.edtKitchenComponentFont.Text = this.edtKitchenPriceSumFont.Text = this.edtKitchenCustomerSumFont.Text = str;
+            this.edtKitchenHeaderFont.Text = this.edtKitchenTransFont.Text = this.edtKitchenDetailFront.Text = this.edtKitchenCommentFont.Text = this.edtKitchenComponentFont.Text = this.edtKitchenPriceSumFont.Text = this.edtKitchenCustomerSumFont.Text = "Browallia New, 15.75pt, 0";
         }
 
         /// <summary>
