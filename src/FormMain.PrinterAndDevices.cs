@@ -597,7 +597,7 @@ namespace pRoMiSeFrontConfig
         }
 
         /// <summary>
-        /// Indexes 3, 4 and 5 open the drawer through OPOS with device numbers 100, 0x65 and 0x66.
+        /// Indexes 3, 4 and 5 open the drawer through OPOS with device numbers 100, 101 and 102.
         /// Each claim is released right after the open command.
         /// </summary>
         private void btnOpenDrawer_Click(object sender, EventArgs e)
@@ -610,15 +610,15 @@ namespace pRoMiSeFrontConfig
             }
             else if (this.cbxDrawerPortType.SelectedIndex == 4)
             {
-                HardwareOPOS.ClaimCashDrawer(0x65);
-                HardwareOPOS.SendCmdOpenCashDrawer(0x65);
-                HardwareOPOS.ReleaseClaimCashDrawer(0x65);
+                HardwareOPOS.ClaimCashDrawer(101);
+                HardwareOPOS.SendCmdOpenCashDrawer(101);
+                HardwareOPOS.ReleaseClaimCashDrawer(101);
             }
             else if (this.cbxDrawerPortType.SelectedIndex == 5)
             {
-                HardwareOPOS.ClaimCashDrawer(0x66);
-                HardwareOPOS.SendCmdOpenCashDrawer(0x66);
-                HardwareOPOS.ReleaseClaimCashDrawer(0x66);
+                HardwareOPOS.ClaimCashDrawer(102);
+                HardwareOPOS.SendCmdOpenCashDrawer(102);
+                HardwareOPOS.ReleaseClaimCashDrawer(102);
             }
             else if (this.cbxDrawerPortType.SelectedIndex == 6)
             {
@@ -659,12 +659,12 @@ namespace pRoMiSeFrontConfig
 
         private void btnSetDefHeightAlertPrinter_Click(object sender, EventArgs e)
         {
-            this.numHeightAlertPrinter.Value = 36M;
+            this.numHeightAlertPrinter.Value = 36;
         }
 
         private void btnSetDefPingPort_Click(object sender, EventArgs e)
         {
-            this.numChkPingPort.Value = 80M;
+            this.numChkPingPort.Value = 80;
         }
 
         private void btnSaveSecondDisplay_Click(object sender, EventArgs e)
@@ -695,7 +695,7 @@ namespace pRoMiSeFrontConfig
 
         private void btnDefFtpPort_Click(object sender, EventArgs e)
         {
-            this.numFtpPort.Value = 21M;
+            this.numFtpPort.Value = 21;
         }
 
         private void chkUseFtpSecure_CheckedChanged(object sender, EventArgs e)
