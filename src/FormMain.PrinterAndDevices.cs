@@ -61,15 +61,15 @@ namespace pRoMiSeFrontConfig
             // the profile.
             if (this.tmlEDC.Rows.Count > 0)
             {
-                string str = "";
-                string str2 = "";
+                string szSelTypeID = "";
+                string szComPorts = "";
                 for (int i = 0; i < this.tmlEDC.Rows.Count; i++)
                 {
-                    str = str + this.tmlEDC.Rows[i].Cells[1].Text + ",";
-                    str2 = str2 + ((this.tmlEDC.Rows[i].Tag == null) ? "" : this.tmlEDC.Rows[i].Tag) + ",";
+                    szSelTypeID = szSelTypeID + this.tmlEDC.Rows[i].Cells[1].Text + ",";
+                    szComPorts = szComPorts + ((this.tmlEDC.Rows[i].Tag == null) ? "" : this.tmlEDC.Rows[i].Tag) + ",";
                 }
-                this.xProfile.SetValue(this.szBankEDCSetting, "EdcPaymentType", str);
-                this.xProfile.SetValue(this.szBankEDCSetting, "ComPortType", str2);
+                this.xProfile.SetValue(this.szBankEDCSetting, "EdcPaymentType", szSelTypeID);
+                this.xProfile.SetValue(this.szBankEDCSetting, "ComPortType", szComPorts);
             }
             FormMsgDlg dlg = new FormMsgDlg("Save Display & Port Setting Complete.", "Save Display & Port Setting Complete.", eIcon.OK);
             dlg.ShowDialog(this);
@@ -219,44 +219,44 @@ namespace pRoMiSeFrontConfig
         /// </summary>
         private Font GetFontSettingInfo(string szFontSetting)
         {
-            string[] strArray = szFontSetting.Split(',');
+            string[] szFontParts = szFontSetting.Split(',');
             string familyName = "BrowalliaUPC";
             float emSize = 16f;
             FontStyle style = FontStyle.Regular;
             try
             {
-                familyName = strArray[0];
+                familyName = szFontParts[0];
                 // Strips the "pt" suffix before parsing, so "15.75pt" becomes 15.75. The parse
                 // uses the current culture, so a decimal comma locale could reject the saved value
                 // and drop to the catch block.
-                emSize = float.Parse(strArray[1].Replace("pt", ""));
+                emSize = float.Parse(szFontParts[1].Replace("pt", ""));
                 // A two-part string such as "Arial, 12pt" has no style code and is read as
                 // Regular. An unknown code also falls through to Regular.
-                if (strArray.Length == 2)
+                if (szFontParts.Length == 2)
                 {
                     style = FontStyle.Regular;
                 }
-                else if (strArray[2].Trim() == this.szAryFontStyleNum[0])
+                else if (szFontParts[2].Trim() == this.szAryFontStyleNum[0])
                 {
                     style = FontStyle.Regular;
                 }
-                else if (strArray[2].Trim() == this.szAryFontStyleNum[1])
+                else if (szFontParts[2].Trim() == this.szAryFontStyleNum[1])
                 {
                     style = FontStyle.Bold;
                 }
-                else if (strArray[2].Trim() == this.szAryFontStyleNum[2])
+                else if (szFontParts[2].Trim() == this.szAryFontStyleNum[2])
                 {
                     style = FontStyle.Italic;
                 }
-                else if (strArray[2].Trim() == this.szAryFontStyleNum[3])
+                else if (szFontParts[2].Trim() == this.szAryFontStyleNum[3])
                 {
                     style = FontStyle.Bold | FontStyle.Italic;
                 }
-                else if (strArray[2].Trim() == this.szAryFontStyleNum[4])
+                else if (szFontParts[2].Trim() == this.szAryFontStyleNum[4])
                 {
                     style = FontStyle.Underline;
                 }
-                else if (strArray[2].Trim() == this.szAryFontStyleNum[5])
+                else if (szFontParts[2].Trim() == this.szAryFontStyleNum[5])
                 {
                     style = FontStyle.Strikeout;
                 }
@@ -575,23 +575,23 @@ namespace pRoMiSeFrontConfig
 
         private void DisplayHideCursor()
         {
-            string str = "";
-            str = str + this.GenHexChar(0x1F).ToString();
-            str = str + this.GenHexChar(0x43).ToString();
-            str = str + this.GenHexChar(0x1F).ToString();
+            string szCommand = "";
+            szCommand = szCommand + this.GenHexChar(0x1F).ToString();
+            szCommand = szCommand + this.GenHexChar(0x43).ToString();
+            szCommand = szCommand + this.GenHexChar(0x1F).ToString();
             ASCIIEncoding encoding = new ASCIIEncoding();
-            byte[] bytes = encoding.GetBytes(str);
+            byte[] bytes = encoding.GetBytes(szCommand);
             sPort.Write(bytes, 0, bytes.Length);
             Thread.Sleep(10);
         }
 
         private void SetOverwriteMode()
         {
-            string str = "";
-            str = str + this.GenHexChar(0x1F).ToString();
-            str = str + this.GenHexChar(1).ToString();
+            string szCommand = "";
+            szCommand = szCommand + this.GenHexChar(0x1F).ToString();
+            szCommand = szCommand + this.GenHexChar(1).ToString();
             ASCIIEncoding encoding = new ASCIIEncoding();
-            byte[] bytes = encoding.GetBytes(str);
+            byte[] bytes = encoding.GetBytes(szCommand);
             sPort.Write(bytes, 0, bytes.Length);
             Thread.Sleep(10);
         }
@@ -631,21 +631,21 @@ namespace pRoMiSeFrontConfig
                 }
                 else
                 {
-                    IntPtr procAddress = LibCashDrawer.GetProcAddress(hModule, "C615CD_Initial");
-                    C615CD_Initial_CallBack callback = (C615CD_Initial_CallBack)Marshal.GetDelegateForFunctionPointer(procAddress, typeof(C615CD_Initial_CallBack));
-                    callback();
-                    IntPtr ptr = LibCashDrawer.GetProcAddress(hModule, "C615CD_Set1stCashDrawer");
-                    C615CD_Set1stCashDrawer_CallBack _back2 = (C615CD_Set1stCashDrawer_CallBack)Marshal.GetDelegateForFunctionPointer(ptr, typeof(C615CD_Set1stCashDrawer_CallBack));
+                    IntPtr ptrInitial = LibCashDrawer.GetProcAddress(hModule, "C615CD_Initial");
+                    C615CD_Initial_CallBack initial = (C615CD_Initial_CallBack)Marshal.GetDelegateForFunctionPointer(ptrInitial, typeof(C615CD_Initial_CallBack));
+                    initial();
+                    IntPtr ptrSet1stCashDrawer = LibCashDrawer.GetProcAddress(hModule, "C615CD_Set1stCashDrawer");
+                    C615CD_Set1stCashDrawer_CallBack set1stCashDrawer = (C615CD_Set1stCashDrawer_CallBack)Marshal.GetDelegateForFunctionPointer(ptrSet1stCashDrawer, typeof(C615CD_Set1stCashDrawer_CallBack));
                     // The drawer is pulsed by driving the output high, holding it for 500 ms, then
                     // setting it low again before releasing the device.
                     bool bHigh = true;
-                    _back2(ref bHigh);
+                    set1stCashDrawer(ref bHigh);
                     Thread.Sleep(500);
                     bHigh = false;
-                    _back2(ref bHigh);
-                    IntPtr ptr3 = LibCashDrawer.GetProcAddress(hModule, "C615CD_Release");
-                    C615CD_Release_CallBack _back3 = (C615CD_Release_CallBack)Marshal.GetDelegateForFunctionPointer(ptr3, typeof(C615CD_Release_CallBack));
-                    _back3();
+                    set1stCashDrawer(ref bHigh);
+                    IntPtr ptrRelease = LibCashDrawer.GetProcAddress(hModule, "C615CD_Release");
+                    C615CD_Release_CallBack release = (C615CD_Release_CallBack)Marshal.GetDelegateForFunctionPointer(ptrRelease, typeof(C615CD_Release_CallBack));
+                    release();
                     LibCashDrawer.FreeLibrary(hModule);
                 }
             }
